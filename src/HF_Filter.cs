@@ -1,0 +1,544 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+using System.Linq;
+
+using Amazon;
+using Amazon.S3;
+using Amazon.S3.Model;
+using System.Data.SqlClient;
+using System.Reflection;
+
+namespace HF_Download
+{
+    public partial class HF_Filter : Form
+    {
+        String accessKey = "";
+        String secretKey = "";
+        String region = "";
+        String bucketName = "";
+        String subDirectory = "";
+        int nOrganID = CALRONOR.nOrganID;
+        DataSet ds = new DataSet();
+
+        public HF_Filter()
+        {
+            InitializeComponent();
+
+            // Loaded before Load runs, which binds dtTraineeList, dtCourseList and
+            // dtTraineeTypeList from it. All three tables must be present.
+            ds = HF_Util.getOrganTraineesAndCourses();
+
+            int maxWidth = 0;
+            string objdt = "";
+
+            for (int i = 0; i < ds.Tables["dtCourseList"].Rows.Count; i++)
+            {
+                objdt = N.Z(ds.Tables["dtCourseList"].Rows[i]["CBTTitle"]);
+                if (objdt.Length > maxWidth)
+                {
+                    maxWidth = objdt.Length;
+                }
+            }
+
+            // Sized at 5 pixels per character of the longest title, replacing the designer's 500:
+            // a 60-character title gives 300.
+            cmbCourseList.DropDownWidth = maxWidth * 5; // 5 pixel per character for now
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            datePickerStartDate.Value = DateTime.Now.Date;
+            datePickerEndDate.Value = DateTime.Now.Date;
+            datePickerStartDate.CustomFormat = "dd-MMM-yyyy";
+            datePickerEndDate.CustomFormat = "dd-MMM-yyyy";
+            // The pickers stay off until cbFilterDate is ticked, and cbFilterDate_CheckedChanged
+            // keeps them in step with it.
+            datePickerStartDate.Enabled = false;
+            datePickerEndDate.Enabled = false;
+
+            cmbTrainees.DataSource = ds.Tables["dtTraineeList"];
+            cmbCourseList.DataSource = ds.Tables["dtCourseList"];
+            // Binding this list raises SelectedIndexChanged, which rebinds cmbTrainees through
+            // getFilteredOrganTrainees, so the full trainee table bound above is replaced straight
+            // away. Keep this binding after the trainee one.
+            cmbTraineeType.DataSource = ds.Tables["dtTraineeTypeList"];
+
+            this.ActiveControl = lblTitle;
+
+            lblError.Text = "";
+
+            var ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+            lblVersion.Text = "Version: " + N.Z(ver).Substring(0, 5);
+        }
+
+        private void btnDownload_Click(object sender, EventArgs e)
+        {
+            int nCtr = 0;
+            int nCountOfCertificates = 0;
+            DataTable oCertListDataTable;
+            String sLocation = "";
+            String sAWSCertLocation = "";
+            String[] sAccountKey = new String[5];
+         
+            String sCertPath = "";
+            string sCertFileName = "";
+   
+            string sCourseID = N.Z(cmbCourseList.SelectedValue);
+            int userid = N.I(cmbTrainees.SelectedValue);
+            int type = N.I(cmbTraineeType.SelectedValue);
+            // Dates go to the query as text. Without a culture argument the month abbreviation
+            // follows the current culture.
+            String startdate = datePickerStartDate.Value.ToString("dd-MMM-yyyy");
+            String enddate = datePickerEndDate.Value.ToString("dd-MMM-yyyy");
+            string sAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string targetFolder = System.IO.Path.Combine(sAppData, "CALRONOR");
+
+            lblError.Text = "";
+            cmbTrainees.Enabled = false;
+            cmbCourseList.Enabled = false;
+            cmbTraineeType.Enabled = false;
+            datePickerStartDate.Enabled = false;
+            datePickerEndDate.Enabled = false;
+            btnDownload.Enabled = false;
+            cbFilterDate.Enabled = false;
+
+            //assign the credentials to the declared variables above
+            sAccountKey = CALRONOR.sKeyArr;
+            accessKey = N.Z(sAccountKey[0]);
+            secretKey = N.Z(sAccountKey[1]);
+            region = N.Z(sAccountKey[2]);
+            bucketName = N.Z(sAccountKey[3]);
+            subDirectory = N.Z(sAccountKey[4]);
+
+            if (accessKey != "" || secretKey != "")
+            {
+      
+                oCertListDataTable = HF_Util.getFilteredCertList(userid, sCourseID, startdate, enddate, cbFilterDate.Checked, type);
+
+                nCountOfCertificates = oCertListDataTable.Rows.Count;
+              
+                if (nCountOfCertificates == 0)
+                {
+                    lblError.Text = "No certificate available in current filter";
+                    lblError.ForeColor = Color.Red;
+                    lblError.Refresh();
+                    lblAdvisor.Visible = false;
+                    lblAdvisor.Refresh();
+
+                    cmbTrainees.Enabled = true;
+                    cmbCourseList.Enabled = true;
+                    cmbTraineeType.Enabled = true;
+                    datePickerStartDate.Enabled = false;
+                    datePickerEndDate.Enabled = false;
+                    btnDownload.Enabled = true;
+                    cbFilterDate.Enabled = true;
+
+                    // The check before any download reads this value, so it is cleared whenever a
+                    // click ends without downloading.
+                    HF_Util.error = "";
+
+                }
+                else
+                {
+                    //ask user for download directory
+                    var fbd = new FolderBrowserDialog();
+                    DialogResult result = fbd.ShowDialog();
+                    if (result == DialogResult.OK)
+                    {
+                        pbDownloadProgress.Value = 0;
+                        lblProgressStatus.Text = "";
+                        pbDownloadProgress.Visible = true;
+                        lblProgressStatus.Visible = true;
+
+                        lblError.Text = "Downloading certificates";
+                        lblAdvisor.Visible = true;
+                        lblAdvisor.Refresh();
+                        lblError.ForeColor = Color.Black;
+                        lblError.Refresh();
+
+                        // A true result sends this click to ResumeDownload, which works from the
+                        // logs alone, and the certificate list just queried for the current filter
+                        // is not downloaded. Log files sit in the AppData CALRONOR folder, named
+                        // as the ID followed directly by the file name: organisation 42 gives
+                        // "42logCert.txt".
+                        if (!HF_Util.logCheck(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt"))
+                        {
+
+                            //break if there is error
+                            if (HF_Util.error != "")
+                            {
+                                lblError.Text = HF_Util.error;
+                                lblError.ForeColor = Color.Red;                                
+                                lblAdvisor.Visible = false;
+                                lblAdvisor.Refresh();
+                            }
+                            else
+                            {
+
+                                //set maximum value of progress bar
+                                pbDownloadProgress.Maximum = nCountOfCertificates;
+
+                                sLocation = N.Z(fbd.SelectedPath);
+                                sLocation += "\\CALRONOR Download\\";
+
+                                AmazonS3Config client = new AmazonS3Config();
+                                // Only these three names map directly. Any other value is passed
+                                // to GetBySystemName, so it has to be a system name such as
+                                // "eu-central-1".
+                                if (region == "EUWest1")
+                                {
+                                    client.RegionEndpoint = RegionEndpoint.EUWest1;
+                                }
+                                else if (region == "EUWest2")
+                                {
+                                    client.RegionEndpoint = RegionEndpoint.EUWest2;
+                                }
+                                else if (region == "EUWest3")
+                                {
+                                    client.RegionEndpoint = RegionEndpoint.EUWest3;
+                                }
+                                else
+                                {
+                                    client.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
+                                }
+
+
+
+
+                                //Create a client
+                                AmazonS3Client sS3Client = new AmazonS3Client(accessKey, secretKey, client);
+
+                                //Create a Request
+                                GetObjectRequest request = new GetObjectRequest();
+                                // One request object is reused, and only Key changes per row.
+                                request.BucketName = bucketName;
+
+                                //log certificate name 
+                                foreach (DataRow row in oCertListDataTable.Rows)
+                                {
+                                    HF_Util.WriteLog(N.Z(row["certPath"]), targetFolder + "\\" + nOrganID + "logCert.txt");
+                                    sAWSCertLocation = N.Z(row["certPath"]);
+                                    int nCertPathLen = 0;
+                                    String[] separatingChar = { "/" };
+                                    String[] words = sAWSCertLocation.Split(separatingChar, StringSplitOptions.None);
+                                    nCertPathLen = words.Length;
+
+                                    sCertFileName = N.DocName(N.Z(row["CertName"]));
+                                    // The extension comes from the last "/" segment of the storage
+                                    // path, lowercased, while the base name comes from CertName. A
+                                    // path of "certs/x/Cert.PDF" with the name "Course A" gives
+                                    // "Course A.pdf". A last segment with no dot gives no
+                                    // extension.
+                                    String sCertFileExt = Path.GetExtension(words[nCertPathLen - 1]).ToLower();
+                                    HF_Util.WriteLog(sCertFileName + sCertFileExt, targetFolder + "\\" + nOrganID + "logCertName.txt");
+                                }
+                                //end
+
+                                foreach (DataRow row in oCertListDataTable.Rows)
+                                {
+                                    sCertPath = "";
+                                    sAWSCertLocation = subDirectory + N.Z(row["certPath"]);
+                                    int nCertPathLen = 0;
+                                    String[] separatingChar = { "/" };
+                                    String[] words = sAWSCertLocation.Split(separatingChar, StringSplitOptions.None);
+                                    nCertPathLen = words.Length;
+
+                                    sCertFileName = N.DocName(N.Z(row["CertName"]));
+                                    String sCertFileExt = Path.GetExtension(words[nCertPathLen - 1]).ToLower();
+
+
+                                    // Rows that produce the same name and extension resolve to the
+                                    // same local path.
+                                    sCertPath = sLocation + sCertFileName + sCertFileExt;
+
+                                    request.Key = sAWSCertLocation;
+
+                                    // Any failure lands in the catch. Only a failed connectivity
+                                    // check ends the loop. Otherwise the item gets no completion
+                                    // line, but it is still counted and stepped below.
+                                    try
+                                    {
+                                        using (GetObjectResponse response = sS3Client.GetObject(request))
+                                        {
+                                            response.WriteResponseStreamToFile(sCertPath);
+                                            // Completion lines are written only after the file has
+                                            // been fully written, so an item cut off mid-transfer
+                                            // stays out of logCertComp and is fetched again on
+                                            // resume.
+                                            HF_Util.WriteLog(N.Z(row["certPath"]), targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+                                            HF_Util.WriteLog(N.Z(sCertFileName + sCertFileExt), targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        //stop here if internet connection is disrupted
+                                        if (!HF_Util.NetCheck())
+                                        {
+                                            lblError.Text = "No internet connection. Please check and try again";
+                                            lblError.ForeColor = Color.Red;                                            
+                                            lblAdvisor.Visible = false;
+                                            lblAdvisor.Refresh();
+                                            // Returning here skips clearing the logs, which is
+                                            // what lets the next click resume from them.
+                                            return;
+                                        }
+                                    }
+
+                                    nCtr = nCtr + 1;
+
+                                    // Step is 1 and Maximum is the row count, so each attempted
+                                    // row, failed or not, moves the bar by one.
+                                    pbDownloadProgress.PerformStep();
+                                    pbDownloadProgress.Refresh();
+
+                                    // For example "3 of 10".
+                                    lblProgressStatus.Text = N.Z(nCtr) + " of " + N.Z(nCountOfCertificates);
+                                    lblProgressStatus.Refresh();
+                                }
+                                // Logs are cleared only after every row has been attempted, so
+                                // until then they describe the unfinished run.
+                                HF_Util.CreateUpdateDownloadLog(nOrganID, nCtr);
+                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt");
+
+                                lblError.Text = "Download Completed";
+                                lblError.ForeColor = Color.Green;
+                                lblError.Refresh();
+                                lblAdvisor.Visible = false;
+                                lblAdvisor.Refresh();
+
+                                cmbTrainees.Enabled = true;
+                                cmbCourseList.Enabled = true;
+                                cmbTraineeType.Enabled = true;
+                                datePickerStartDate.Enabled = false;
+                                datePickerEndDate.Enabled = false;
+                                btnDownload.Enabled = true;
+                                cbFilterDate.Enabled = true;
+
+                                HF_Util.error = "";
+                            }
+
+                        }
+                        else
+                        {
+                            ResumeDownload(targetFolder, fbd.SelectedPath);
+
+                        }
+
+
+                    }
+                    else
+                    {
+                        cmbTrainees.Enabled = true;
+                        cmbCourseList.Enabled = true;
+                        cmbTraineeType.Enabled = true;
+                        datePickerStartDate.Enabled = true;
+                        datePickerEndDate.Enabled = true;
+                        btnDownload.Enabled = true;
+                        cbFilterDate.Enabled = true;
+
+                        HF_Util.error = "";
+                    }
+
+
+
+                }
+            }
+
+
+
+        }
+
+
+        /// <summary>
+        /// Relies on the credential, region, bucket and subDirectory fields that btnDownload_Click
+        /// sets before calling it. It does not read CALRONOR.sKeyArr itself.
+        /// </summary>
+        private void ResumeDownload(string sRoot, string sSelectedPath)
+        {
+            int ctr = 0;
+            int totalctr=0;
+            string destPath = "";
+            String sLocation = "";
+            String sAWSCertLocation = "";
+            String[] sAccountKey = new String[5];
+            String sCertPath = "";
+            string sCertFileName = "";
+            string sAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string targetFolder = System.IO.Path.Combine(sAppData, "CALRONOR");
+
+            List<string> logCertFileList = new List<string>();
+            List<string> CertFileListComp = new List<string>();
+            List<string> CertFileListNotComp = new List<string>();
+
+            List<string> logCertNameFileList = new List<string>();
+            List<string> CertFileNameListComp = new List<string>();
+            List<string> CertFileNameListNotComp = new List<string>();
+
+            // All four logs are read here, and File.ReadAllLines throws if any of them is missing.
+            string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCert.txt");
+            for (int i = 0; i < logCertFileLines.Length; i++)
+            {
+                string objdt = logCertFileLines[i];
+                logCertFileList.Add(objdt);
+            }
+
+            string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+            for (int i = 0; i < CertFileLinesComp.Length; i++)
+            {
+                string objdt = CertFileLinesComp[i];
+                CertFileListComp.Add(objdt);
+            }
+
+            // Find IDs that are in logCertFileList but not in logCertFileListComp
+            CertFileListNotComp = logCertFileList.Except(CertFileListComp).ToList();
+
+
+
+
+            string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertName.txt");
+            for (int i = 0; i < logCertNameFileLines.Length; i++)
+            {
+                string objdt = logCertNameFileLines[i];
+                logCertNameFileList.Add(objdt);
+            }
+
+            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+            for (int i = 0; i < CertFileNameLinesComp.Length; i++)
+            {
+                string objdt = CertFileNameLinesComp[i];
+                CertFileNameListComp.Add(objdt);
+            }
+
+            // Find names that are in logCertNameFileList but not in CertFileNameListComp
+            CertFileNameListNotComp = logCertNameFileList.Except(CertFileNameListComp).ToList();
+
+        
+            // The bar covers only what is left: 10 logged with 4 completed gives a maximum of 6.
+            totalctr = CertFileListNotComp.Count();
+            pbDownloadProgress.Maximum = totalctr;
+ 
+            destPath = sSelectedPath + "\\";
+
+            AmazonS3Config client = new AmazonS3Config();
+            if (region == "EUWest1")
+            {
+                client.RegionEndpoint = RegionEndpoint.EUWest1;
+            }
+            else if (region == "EUWest2")
+            {
+                client.RegionEndpoint = RegionEndpoint.EUWest2;
+            }
+            else if (region == "EUWest3")
+            {
+                client.RegionEndpoint = RegionEndpoint.EUWest3;
+            }
+            else
+            {
+                client.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
+            }
+
+
+
+
+            //Create a client
+            AmazonS3Client sS3Client = new AmazonS3Client(accessKey, secretKey, client);
+
+            //Create a Request
+            GetObjectRequest request = new GetObjectRequest();
+            request.BucketName = bucketName;
+
+            for (int i = 0; i < CertFileListNotComp.Count; i++)
+            {
+                sCertPath = CertFileListNotComp[i];
+                destPath = "";
+                sAWSCertLocation = subDirectory + sCertPath;
+                // The i-th name is paired with the i-th remaining path, so both not-done lists
+                // must come out in the same order and length for names to match their files.
+                string sCertFileNameExt = N.DocName(CertFileNameListNotComp[i]);
+
+
+                // Resumed files go straight into the chosen folder, while a fresh run writes into
+                // a CALRONOR Download subfolder of it.
+                destPath = sSelectedPath + "\\" + sCertFileNameExt;
+                request.Key = sAWSCertLocation;
+
+                try
+                {
+                    using (GetObjectResponse response = sS3Client.GetObject(request))
+                    {
+
+                        response.WriteResponseStreamToFile(destPath);
+
+                        HF_Util.WriteLog(N.Z(sCertPath), targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+                        HF_Util.WriteLog(N.Z(sCertFileNameExt), targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+
+                    }
+                }
+                catch
+                {
+                    //stop here if internet connection is disrupted
+                    if (!HF_Util.NetCheck())
+                    {
+                        lblError.Text = "No internet connection. Please check and try again";
+                        lblError.ForeColor = Color.Red;
+                        lblAdvisor.Visible = false;
+                        lblAdvisor.Refresh();
+
+                        return;
+                    }
+                }
+
+               
+                ctr = ctr + 1;
+
+                pbDownloadProgress.PerformStep();
+
+                lblProgressStatus.Text = N.Z(ctr) + " of " + N.Z(totalctr);
+                lblProgressStatus.Refresh();
+            }
+          
+            // The download log gets the full logged count, including items finished before the
+            // interruption, not just the ones fetched on this pass.
+            HF_Util.CreateUpdateDownloadLog(nOrganID, logCertFileList.Count());
+            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt");
+            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt");
+
+            lblError.Text = "Download Completed";
+            lblError.ForeColor = Color.Green;
+            lblError.Refresh();
+            lblAdvisor.Visible = false;
+            lblAdvisor.Refresh();
+
+        }
+        private void HF_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Ends the process on every close, even mid-download. The log lines written so far
+            // stay on disk for a resume.
+            System.Environment.Exit(0); //Close the app after any close button action.
+        }
+        private void cbFilterDate_CheckedChanged(object sender, EventArgs e)
+        {
+            datePickerStartDate.Enabled = cbFilterDate.Checked;
+            datePickerEndDate.Enabled = cbFilterDate.Checked;
+        }
+
+        private void cmbTraineeType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+           
+            DataTable oResult = HF_Util.getFilteredOrganTrainees(N.I(cmbTraineeType.SelectedValue));
+            cmbTrainees.DataSource = oResult;
+        }
+
+
+
+    }
+}
