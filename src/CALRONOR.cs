@@ -178,6 +178,8 @@ namespace HF_Download
             {
                 lblError.Text = "An error has occured. Please contact VelnoLix.";
                 lblError.ForeColor = Color.Red;
+
+                HF_Util.error = "";
             }
         }
 
