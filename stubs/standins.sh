@@ -15,16 +15,16 @@ sql -c "DROP DATABASE IF EXISTS calronor WITH (FORCE)"
 sql -c "DROP ROLE IF EXISTS calronor"
 sql -c "CREATE ROLE calronor LOGIN PASSWORD 'calronor'"
 sql -c "CREATE DATABASE calronor OWNER calronor"
-export PGPASSWORD=calronor
-psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U calronor calronor -f src/schema.sql -f stubs/sample-data.sql
+db() { PGPASSWORD=calronor psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U calronor calronor "$@"; }
+db -f src/schema.sql -f stubs/sample-data.sql
 
 if ! curl -s -o /dev/null "$S3/"; then
     nohup moto_server -H 127.0.0.1 -p 5000 > /tmp/moto_server.log 2>&1 &
     for _ in $(seq 50); do curl -s -o /dev/null "$S3/" && break; sleep 0.2; done
 fi
-read -r bucket subdirectory < <(psql -At -F ' ' -h 127.0.0.1 -U calronor calronor -c "SELECT bucketname, subdirectory FROM appkeys")
+read -r bucket subdirectory < <(db -At -F ' ' -c "SELECT bucketname, subdirectory FROM appkeys")
 files=$(mktemp -d)
-for path in $(psql -At -h 127.0.0.1 -U calronor calronor -c "SELECT certpath FROM certificates WHERE certpath IS NOT NULL"); do
+for path in $(db -At -c "SELECT certpath FROM certificates WHERE certpath IS NOT NULL"); do
     mkdir -p "$files/$(dirname "$path")"
     printf '%s' "$path" > "$files/$path"
 done

@@ -25,6 +25,22 @@ namespace HF_Download.Tests
                 Directory.Delete(Downloads, true);
         }
 
+        /// <summary>
+        /// Clicks Start Download and answers the folder dialog with a new folder, which it returns.
+        /// </summary>
+        static string Download(HF_Filter filter)
+        {
+            string folder = NewFolder();
+            AnswerFolderDialog(folder);
+            Click(filter, "btnDownload_Click");
+            return folder;
+        }
+
+        static string[] Files(string folder)
+        {
+            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+        }
+
         static string[] Rows(ComboBox list, string column)
         {
             return ((DataTable)list.DataSource).Rows.Cast<DataRow>().Select(r => r[column].ToString()).ToArray();
@@ -68,14 +84,10 @@ namespace HF_Download.Tests
 
             Get<CheckBox>(filter, "cbFilterDate").Checked = false;
             Db("DELETE FROM downloadlog");
-            string folder = NewFolder();
-            AnswerFolderDialog(folder);
-            Click(filter, "btnDownload_Click");
-
-            string download = Path.Combine(folder, "CALRONOR Download");
+            string download = Path.Combine(Download(filter), "CALRONOR Download");
             Assert.Equal(new[] { "Ann Baker - Fire Safety.pdf", "Ann Baker - Moving and Handling People Safely.pdf",
                 "Carl Dunn - Fire Safety.pdf", "Eve Fox - Moving and Handling People Safely.pdf" },
-                Directory.GetFiles(download).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                Files(download));
             Assert.Equal("certs/3.PDF", File.ReadAllText(Path.Combine(download, "Ann Baker - Moving and Handling People Safely.pdf")));
             Assert.Equal("Download Completed", error.Text);
             Assert.Equal("4 of 4", Get<Label>(filter, "lblProgressStatus").Text);
@@ -88,11 +100,8 @@ namespace HF_Download.Tests
         {
             HF_Filter filter = OpenFilter();
             Get<ComboBox>(filter, "cmbTraineeType").SelectedIndex = 2;
-            string folder = NewFolder();
-            AnswerFolderDialog(folder);
-            Click(filter, "btnDownload_Click");
             Assert.Equal(new[] { "Eve Fox - Moving and Handling People Safely.pdf" },
-                Directory.GetFiles(Path.Combine(folder, "CALRONOR Download")).Select(Path.GetFileName).ToArray());
+                Files(Path.Combine(Download(filter), "CALRONOR Download")));
 
             // Both ends of the date range count.
             Get<ComboBox>(filter, "cmbTraineeType").SelectedIndex = 0;
@@ -100,11 +109,8 @@ namespace HF_Download.Tests
             Get<CheckBox>(filter, "cbFilterDate").Checked = true;
             Get<DateTimePicker>(filter, "datePickerStartDate").Value = new DateTime(2026, 10, 5);
             Get<DateTimePicker>(filter, "datePickerEndDate").Value = new DateTime(2026, 10, 19);
-            folder = NewFolder();
-            AnswerFolderDialog(folder);
-            Click(filter, "btnDownload_Click");
             Assert.Equal(new[] { "Ann Baker - Fire Safety.pdf", "Carl Dunn - Fire Safety.pdf" },
-                Directory.GetFiles(Path.Combine(folder, "CALRONOR Download")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                Files(Path.Combine(Download(filter), "CALRONOR Download")));
         }
 
         [Fact]
@@ -116,11 +122,9 @@ namespace HF_Download.Tests
             File.WriteAllLines(Log("logCertComp.txt"), new[] { "certs/1.pdf" });
             File.WriteAllLines(Log("logCertNameComp.txt"), new[] { "Ann Baker - Fire Safety.pdf" });
             HF_Filter filter = OpenFilter();
-            string folder = NewFolder();
-            AnswerFolderDialog(folder);
-            Click(filter, "btnDownload_Click");
+            string folder = Download(filter);
 
-            Assert.Equal(new[] { "Carl Dunn - Fire Safety.pdf" }, Directory.GetFiles(folder).Select(Path.GetFileName).ToArray());
+            Assert.Equal(new[] { "Carl Dunn - Fire Safety.pdf" }, Files(folder));
             Assert.Equal("certs/2.pdf", File.ReadAllText(Path.Combine(folder, "Carl Dunn - Fire Safety.pdf")));
             Assert.Equal("Download Completed", Get<Label>(filter, "lblError").Text);
             Assert.Equal(2, (int)Db("SELECT certcount FROM downloadlog WHERE organid = 1"));
