@@ -179,6 +179,10 @@ namespace HF_Download
                 lblError.Text = "An error has occured. Please contact VelnoLix.";
                 lblError.ForeColor = Color.Red;
 
+                // Either button can be pressed again: retry, or cancel to sign in again.
+                btnSchedule.Enabled = true;
+                btnCancelSchedule.Enabled = true;
+
                 HF_Util.error = "";
             }
         }

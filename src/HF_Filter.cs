@@ -132,8 +132,8 @@ namespace HF_Download
                     cmbTrainees.Enabled = true;
                     cmbCourseList.Enabled = true;
                     cmbTraineeType.Enabled = true;
-                    datePickerStartDate.Enabled = false;
-                    datePickerEndDate.Enabled = false;
+                    datePickerStartDate.Enabled = cbFilterDate.Checked;
+                    datePickerEndDate.Enabled = cbFilterDate.Checked;
                     btnDownload.Enabled = true;
                     cbFilterDate.Enabled = true;
 
@@ -175,6 +175,9 @@ namespace HF_Download
                                 lblError.ForeColor = Color.Red;                                
                                 lblAdvisor.Visible = false;
                                 lblAdvisor.Refresh();
+                                EnableFilter();
+
+                                HF_Util.error = "";
                             }
                             else
                             {
@@ -282,6 +285,7 @@ namespace HF_Download
                                             lblError.ForeColor = Color.Red;                                            
                                             lblAdvisor.Visible = false;
                                             lblAdvisor.Refresh();
+                                            EnableFilter();
                                             // Returning here skips clearing the logs, which is
                                             // what lets the next click resume from them.
                                             return;
@@ -316,8 +320,8 @@ namespace HF_Download
                                 cmbTrainees.Enabled = true;
                                 cmbCourseList.Enabled = true;
                                 cmbTraineeType.Enabled = true;
-                                datePickerStartDate.Enabled = false;
-                                datePickerEndDate.Enabled = false;
+                                datePickerStartDate.Enabled = cbFilterDate.Checked;
+                                datePickerEndDate.Enabled = cbFilterDate.Checked;
                                 btnDownload.Enabled = true;
                                 cbFilterDate.Enabled = true;
 
@@ -328,6 +332,7 @@ namespace HF_Download
                         else
                         {
                             ResumeDownload(targetFolder, fbd.SelectedPath);
+                            EnableFilter();
 
                         }
 
@@ -338,8 +343,8 @@ namespace HF_Download
                         cmbTrainees.Enabled = true;
                         cmbCourseList.Enabled = true;
                         cmbTraineeType.Enabled = true;
-                        datePickerStartDate.Enabled = true;
-                        datePickerEndDate.Enabled = true;
+                        datePickerStartDate.Enabled = cbFilterDate.Checked;
+                        datePickerEndDate.Enabled = cbFilterDate.Checked;
                         btnDownload.Enabled = true;
                         cbFilterDate.Enabled = true;
 
@@ -416,8 +421,8 @@ namespace HF_Download
                 CertFileNameListComp.Add(objdt);
             }
 
-            // Find names that are in logCertNameFileList but not in CertFileNameListComp
-            CertFileNameListNotComp = logCertNameFileList.Except(CertFileNameListComp).ToList();
+            // Each path left keeps the name logged on its line of logCert
+            CertFileNameListNotComp = CertFileListNotComp.Select(path => logCertNameFileList[logCertFileList.IndexOf(path)]).ToList();
 
         
             // The bar covers only what is left: 10 logged with 4 completed gives a maximum of 6.
@@ -459,8 +464,7 @@ namespace HF_Download
                 sCertPath = CertFileListNotComp[i];
                 destPath = "";
                 sAWSCertLocation = subDirectory + sCertPath;
-                // The i-th name is paired with the i-th remaining path, so both not-done lists
-                // must come out in the same order and length for names to match their files.
+                // The i-th name is the one logged with the i-th remaining path.
                 string sCertFileNameExt = N.DocName(CertFileNameListNotComp[i]);
 
 
@@ -519,6 +523,21 @@ namespace HF_Download
             lblAdvisor.Refresh();
 
         }
+        /// <summary>
+        /// Gives the inputs back after a click that stopped short or resumed; the pickers follow
+        /// cbFilterDate.
+        /// </summary>
+        private void EnableFilter()
+        {
+            cmbTrainees.Enabled = true;
+            cmbCourseList.Enabled = true;
+            cmbTraineeType.Enabled = true;
+            datePickerStartDate.Enabled = cbFilterDate.Checked;
+            datePickerEndDate.Enabled = cbFilterDate.Checked;
+            btnDownload.Enabled = true;
+            cbFilterDate.Enabled = true;
+        }
+
         private void HF_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Ends the process on every close, even mid-download. The log lines written so far

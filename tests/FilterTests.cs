@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -114,20 +115,52 @@ namespace HF_Download.Tests
         }
 
         [Fact]
+        public void LostConnectionKeepsTheLogsAndTheButtonForTheResume()
+        {
+            HF_Filter filter = OpenFilter();
+            string url = ConfigurationManager.AppSettings["NetCheckUrl"];
+            string storage = Environment.GetEnvironmentVariable("AWS_ENDPOINT_URL");
+            // Storage and probe are both out of reach, and the SDK tries once instead of retrying.
+            SetProbeUrl("http://127.0.0.1:9/");
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL", "http://127.0.0.1:9");
+            Environment.SetEnvironmentVariable("AWS_RETRY_MODE", "standard");
+            Environment.SetEnvironmentVariable("AWS_MAX_ATTEMPTS", "1");
+            try
+            {
+                Download(filter);
+            }
+            finally
+            {
+                SetProbeUrl(url);
+                Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL", storage);
+                Environment.SetEnvironmentVariable("AWS_RETRY_MODE", null);
+                Environment.SetEnvironmentVariable("AWS_MAX_ATTEMPTS", null);
+            }
+
+            Assert.Equal("No internet connection. Please check and try again", Get<Label>(filter, "lblError").Text);
+            Assert.True(Get<Button>(filter, "btnDownload").Enabled);
+            Assert.Equal(4, File.ReadAllLines(Log("logCert.txt")).Length);
+            Assert.Equal("", File.ReadAllText(Log("logCertComp.txt")));
+        }
+
+        [Fact]
         public void ResumeFetchesOnlyWhatTheLogsShowAsNotCompleted()
         {
+            // Ann Baker's second Fire Safety certificate has the same file name as her first.
             Directory.CreateDirectory(Path.GetDirectoryName(Log("logCert.txt")));
-            File.WriteAllLines(Log("logCert.txt"), new[] { "certs/1.pdf", "certs/2.pdf" });
-            File.WriteAllLines(Log("logCertName.txt"), new[] { "Ann Baker - Fire Safety.pdf", "Carl Dunn - Fire Safety.pdf" });
+            File.WriteAllLines(Log("logCert.txt"), new[] { "certs/1.pdf", "certs/2.pdf", "certs/4.pdf" });
+            File.WriteAllLines(Log("logCertName.txt"), new[] { "Ann Baker - Fire Safety.pdf", "Carl Dunn - Fire Safety.pdf", "Ann Baker - Fire Safety.pdf" });
             File.WriteAllLines(Log("logCertComp.txt"), new[] { "certs/1.pdf" });
             File.WriteAllLines(Log("logCertNameComp.txt"), new[] { "Ann Baker - Fire Safety.pdf" });
             HF_Filter filter = OpenFilter();
             string folder = Download(filter);
 
-            Assert.Equal(new[] { "Carl Dunn - Fire Safety.pdf" }, Files(folder));
+            Assert.Equal(new[] { "Ann Baker - Fire Safety.pdf", "Carl Dunn - Fire Safety.pdf" }, Files(folder));
             Assert.Equal("certs/2.pdf", File.ReadAllText(Path.Combine(folder, "Carl Dunn - Fire Safety.pdf")));
+            Assert.Equal("certs/4.pdf", File.ReadAllText(Path.Combine(folder, "Ann Baker - Fire Safety.pdf")));
             Assert.Equal("Download Completed", Get<Label>(filter, "lblError").Text);
-            Assert.Equal(2, (int)Db("SELECT certcount FROM downloadlog WHERE organid = 1"));
+            Assert.True(Get<Button>(filter, "btnDownload").Enabled);
+            Assert.Equal(3, (int)Db("SELECT certcount FROM downloadlog WHERE organid = 1"));
             Assert.All(Logs, log => Assert.Equal("", File.ReadAllText(Log(log))));
         }
     }

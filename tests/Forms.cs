@@ -87,6 +87,17 @@ namespace HF_Download.Tests
         }
 
         /// <summary>
+        /// Points the program's connection probe at another URL. Mono reads its settings once and
+        /// keeps them in its configuration system, so they are changed there.
+        /// </summary>
+        public static void SetProbeUrl(string url)
+        {
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(system);
+            config.AppSettings.Settings["NetCheckUrl"].Value = url;
+        }
+
+        /// <summary>
         /// The path of one of organisation 1's download logs, such as "logCert.txt".
         /// </summary>
         public static string Log(string name)

@@ -1,7 +1,6 @@
 using System.Configuration;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 using Xunit;
@@ -32,17 +31,6 @@ namespace HF_Download.Tests
             Assert.True(Get<Label>(signIn, "lblPassErr").Visible);
             Assert.Equal("", Get<Label>(signIn, "lblError").Text);
             Assert.True(Get<TextBox>(signIn, "txtOrganName").Enabled);
-        }
-
-        /// <summary>
-        /// Points the program's connection probe at another URL. Mono reads its settings once and
-        /// keeps them in its configuration system, so they are changed there.
-        /// </summary>
-        static void SetProbeUrl(string url)
-        {
-            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(system);
-            config.AppSettings.Settings["NetCheckUrl"].Value = url;
         }
 
         [Fact]
