@@ -129,13 +129,7 @@ namespace HF_Download
                     lblAdvisor.Visible = false;
                     lblAdvisor.Refresh();
 
-                    cmbTrainees.Enabled = true;
-                    cmbCourseList.Enabled = true;
-                    cmbTraineeType.Enabled = true;
-                    datePickerStartDate.Enabled = cbFilterDate.Checked;
-                    datePickerEndDate.Enabled = cbFilterDate.Checked;
-                    btnDownload.Enabled = true;
-                    cbFilterDate.Enabled = true;
+                    EnableFilter();
 
                     // The check before any download reads this value, so it is cleared whenever a
                     // click ends without downloading.
@@ -317,13 +311,7 @@ namespace HF_Download
                                 lblAdvisor.Visible = false;
                                 lblAdvisor.Refresh();
 
-                                cmbTrainees.Enabled = true;
-                                cmbCourseList.Enabled = true;
-                                cmbTraineeType.Enabled = true;
-                                datePickerStartDate.Enabled = cbFilterDate.Checked;
-                                datePickerEndDate.Enabled = cbFilterDate.Checked;
-                                btnDownload.Enabled = true;
-                                cbFilterDate.Enabled = true;
+                                EnableFilter();
 
                                 HF_Util.error = "";
                             }
@@ -340,13 +328,7 @@ namespace HF_Download
                     }
                     else
                     {
-                        cmbTrainees.Enabled = true;
-                        cmbCourseList.Enabled = true;
-                        cmbTraineeType.Enabled = true;
-                        datePickerStartDate.Enabled = cbFilterDate.Checked;
-                        datePickerEndDate.Enabled = cbFilterDate.Checked;
-                        btnDownload.Enabled = true;
-                        cbFilterDate.Enabled = true;
+                        EnableFilter();
 
                         HF_Util.error = "";
                     }
@@ -524,8 +506,7 @@ namespace HF_Download
 
         }
         /// <summary>
-        /// Gives the inputs back after a click that stopped short or resumed; the pickers follow
-        /// cbFilterDate.
+        /// Gives the inputs back when a click ends; the pickers follow cbFilterDate.
         /// </summary>
         private void EnableFilter()
         {
