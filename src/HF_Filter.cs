@@ -37,7 +37,7 @@ namespace HF_Download
 
             for (int i = 0; i < ds.Tables["dtCourseList"].Rows.Count; i++)
             {
-                objdt = N.Z(ds.Tables["dtCourseList"].Rows[i]["CBTTitle"]);
+                objdt = Values.ToText(ds.Tables["dtCourseList"].Rows[i]["CBTTitle"]);
                 if (objdt.Length > maxWidth)
                 {
                     maxWidth = objdt.Length;
@@ -72,7 +72,7 @@ namespace HF_Download
             lblError.Text = "";
 
             var ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            lblVersion.Text = "Version: " + N.Z(ver).Substring(0, 5);
+            lblVersion.Text = "Version: " + Values.ToText(ver).Substring(0, 5);
         }
 
         private void btnDownload_Click(object sender, EventArgs e)
@@ -87,9 +87,9 @@ namespace HF_Download
             String sCertPath = "";
             string sCertFileName = "";
    
-            string sCourseID = N.Z(cmbCourseList.SelectedValue);
-            int userid = N.I(cmbTrainees.SelectedValue);
-            int type = N.I(cmbTraineeType.SelectedValue);
+            string sCourseID = Values.ToText(cmbCourseList.SelectedValue);
+            int userid = Values.ToInt(cmbTrainees.SelectedValue);
+            int type = Values.ToInt(cmbTraineeType.SelectedValue);
             // Dates go to the query as text. Without a culture argument the month abbreviation
             // follows the current culture.
             String startdate = datePickerStartDate.Value.ToString("dd-MMM-yyyy");
@@ -108,11 +108,11 @@ namespace HF_Download
 
             //assign the credentials to the declared variables above
             sAccountKey = CALRONOR.sKeyArr;
-            accessKey = N.Z(sAccountKey[0]);
-            secretKey = N.Z(sAccountKey[1]);
-            region = N.Z(sAccountKey[2]);
-            bucketName = N.Z(sAccountKey[3]);
-            subDirectory = N.Z(sAccountKey[4]);
+            accessKey = Values.ToText(sAccountKey[0]);
+            secretKey = Values.ToText(sAccountKey[1]);
+            region = Values.ToText(sAccountKey[2]);
+            bucketName = Values.ToText(sAccountKey[3]);
+            subDirectory = Values.ToText(sAccountKey[4]);
 
             if (accessKey != "" || secretKey != "")
             {
@@ -159,7 +159,7 @@ namespace HF_Download
                         // is not downloaded. Log files sit in the AppData CALRONOR folder, named
                         // as the ID followed directly by the file name: organisation 42 gives
                         // "42logCert.txt".
-                        if (!HF_Util.logCheck(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt", targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt"))
+                        if (!HF_Util.logCheck(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt"))
                         {
 
                             //break if there is error
@@ -179,7 +179,7 @@ namespace HF_Download
                                 //set maximum value of progress bar
                                 pbDownloadProgress.Maximum = nCountOfCertificates;
 
-                                sLocation = N.Z(fbd.SelectedPath);
+                                sLocation = Values.ToText(fbd.SelectedPath);
                                 sLocation += "\\CALRONOR Download\\";
 
                                 AmazonS3Config client = new AmazonS3Config();
@@ -217,14 +217,14 @@ namespace HF_Download
                                 //log certificate name 
                                 foreach (DataRow row in oCertListDataTable.Rows)
                                 {
-                                    HF_Util.WriteLog(N.Z(row["certPath"]), targetFolder + "\\" + nOrganID + "logCert.txt");
-                                    sAWSCertLocation = N.Z(row["certPath"]);
+                                    HF_Util.WriteLog(Values.ToText(row["certPath"]), targetFolder + "\\" + nOrganID + "logCert.txt");
+                                    sAWSCertLocation = Values.ToText(row["certPath"]);
                                     int nCertPathLen = 0;
                                     String[] separatingChar = { "/" };
                                     String[] words = sAWSCertLocation.Split(separatingChar, StringSplitOptions.None);
                                     nCertPathLen = words.Length;
 
-                                    sCertFileName = N.DocName(N.Z(row["CertName"]));
+                                    sCertFileName = Values.DocName(Values.ToText(row["CertName"]));
                                     // The extension comes from the last "/" segment of the storage
                                     // path, lowercased, while the base name comes from CertName. A
                                     // path of "certs/x/Cert.PDF" with the name "Course A" gives
@@ -238,13 +238,13 @@ namespace HF_Download
                                 foreach (DataRow row in oCertListDataTable.Rows)
                                 {
                                     sCertPath = "";
-                                    sAWSCertLocation = subDirectory + N.Z(row["certPath"]);
+                                    sAWSCertLocation = subDirectory + Values.ToText(row["certPath"]);
                                     int nCertPathLen = 0;
                                     String[] separatingChar = { "/" };
                                     String[] words = sAWSCertLocation.Split(separatingChar, StringSplitOptions.None);
                                     nCertPathLen = words.Length;
 
-                                    sCertFileName = N.DocName(N.Z(row["CertName"]));
+                                    sCertFileName = Values.DocName(Values.ToText(row["CertName"]));
                                     String sCertFileExt = Path.GetExtension(words[nCertPathLen - 1]).ToLower();
 
 
@@ -266,8 +266,8 @@ namespace HF_Download
                                             // been fully written, so an item cut off mid-transfer
                                             // stays out of logCertComp and is fetched again on
                                             // resume.
-                                            HF_Util.WriteLog(N.Z(row["certPath"]), targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
-                                            HF_Util.WriteLog(N.Z(sCertFileName + sCertFileExt), targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+                                            HF_Util.WriteLog(Values.ToText(row["certPath"]), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
+                                            HF_Util.WriteLog(Values.ToText(sCertFileName + sCertFileExt), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
                                         }
                                     }
                                     catch
@@ -294,16 +294,16 @@ namespace HF_Download
                                     pbDownloadProgress.Refresh();
 
                                     // For example "3 of 10".
-                                    lblProgressStatus.Text = N.Z(nCtr) + " of " + N.Z(nCountOfCertificates);
+                                    lblProgressStatus.Text = Values.ToText(nCtr) + " of " + Values.ToText(nCountOfCertificates);
                                     lblProgressStatus.Refresh();
                                 }
                                 // Logs are cleared only after every row has been attempted, so
                                 // until then they describe the unfinished run.
                                 HF_Util.CreateUpdateDownloadLog(nOrganID, nCtr);
-                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
 
                                 lblError.Text = "Download Completed";
                                 lblError.ForeColor = Color.Green;
@@ -369,14 +369,14 @@ namespace HF_Download
             List<string> CertFileNameListNotComp = new List<string>();
 
             // All four logs are read here, and File.ReadAllLines throws if any of them is missing.
-            string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCert.txt");
+            string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCert.txt");
             for (int i = 0; i < logCertFileLines.Length; i++)
             {
                 string objdt = logCertFileLines[i];
                 logCertFileList.Add(objdt);
             }
 
-            string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertComp.txt");
+            string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
             for (int i = 0; i < CertFileLinesComp.Length; i++)
             {
                 string objdt = CertFileLinesComp[i];
@@ -389,14 +389,14 @@ namespace HF_Download
 
 
 
-            string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertName.txt");
+            string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
             for (int i = 0; i < logCertNameFileLines.Length; i++)
             {
                 string objdt = logCertNameFileLines[i];
                 logCertNameFileList.Add(objdt);
             }
 
-            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
             for (int i = 0; i < CertFileNameLinesComp.Length; i++)
             {
                 string objdt = CertFileNameLinesComp[i];
@@ -447,7 +447,7 @@ namespace HF_Download
                 destPath = "";
                 sAWSCertLocation = subDirectory + sCertPath;
                 // The i-th name is the one logged with the i-th remaining path.
-                string sCertFileNameExt = N.DocName(CertFileNameListNotComp[i]);
+                string sCertFileNameExt = Values.DocName(CertFileNameListNotComp[i]);
 
 
                 // Resumed files go straight into the chosen folder, while a fresh run writes into
@@ -462,8 +462,8 @@ namespace HF_Download
 
                         response.WriteResponseStreamToFile(destPath);
 
-                        HF_Util.WriteLog(N.Z(sCertPath), targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
-                        HF_Util.WriteLog(N.Z(sCertFileNameExt), targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
+                        HF_Util.WriteLog(Values.ToText(sCertPath), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
+                        HF_Util.WriteLog(Values.ToText(sCertFileNameExt), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
 
                     }
                 }
@@ -486,17 +486,17 @@ namespace HF_Download
 
                 pbDownloadProgress.PerformStep();
 
-                lblProgressStatus.Text = N.Z(ctr) + " of " + N.Z(totalctr);
+                lblProgressStatus.Text = Values.ToText(ctr) + " of " + Values.ToText(totalctr);
                 lblProgressStatus.Refresh();
             }
           
             // The download log gets the full logged count, including items finished before the
             // interruption, not just the ones fetched on this pass.
             HF_Util.CreateUpdateDownloadLog(nOrganID, logCertFileList.Count());
-            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertComp.txt");
-            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertNameComp.txt");
-            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCert.txt");
-            HF_Util.clearLog(targetFolder + "\\" + N.Z(nOrganID) + "logCertName.txt");
+            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt");
+            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
 
             lblError.Text = "Download Completed";
             lblError.ForeColor = Color.Green;
@@ -534,7 +534,7 @@ namespace HF_Download
         private void cmbTraineeType_SelectedIndexChanged(object sender, EventArgs e)
         {
            
-            DataTable oResult = HF_Util.getFilteredOrganTrainees(N.I(cmbTraineeType.SelectedValue));
+            DataTable oResult = HF_Util.getFilteredOrganTrainees(Values.ToInt(cmbTraineeType.SelectedValue));
             cmbTrainees.DataSource = oResult;
         }
 

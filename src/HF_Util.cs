@@ -35,7 +35,7 @@ namespace HF_Download
 
         public static int verifyLogin(string organ, string person, string pass)
         {
-            return N.I(Scalar("SELECT o.organid FROM organisations o JOIN persons p ON p.organid = o.organid" +
+            return Values.ToInt(Scalar("SELECT o.organid FROM organisations o JOIN persons p ON p.organid = o.organid" +
                 " WHERE o.organident = @organ AND p.personident = @person AND p.password = @pass",
                 new NpgsqlParameter("organ", organ), new NpgsqlParameter("person", person), new NpgsqlParameter("pass", pass)));
         }
@@ -51,7 +51,7 @@ namespace HF_Download
                 error = "The download keys are missing. Please contact your administrator.";
                 return new string[] { "", "", "", "", "" };
             }
-            return dt.Rows[0].ItemArray.Select(N.Z).ToArray();
+            return dt.Rows[0].ItemArray.Select(Values.ToText).ToArray();
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace HF_Download
         /// </summary>
         public static bool checkPrintedCertificates(int organID)
         {
-            return N.I(Scalar("SELECT COUNT(*) FROM certificates c JOIN trainees t ON t.userid = c.userid" +
+            return Values.ToInt(Scalar("SELECT COUNT(*) FROM certificates c JOIN trainees t ON t.userid = c.userid" +
                 " WHERE t.organid = @organ AND c.certpath IS NULL", new NpgsqlParameter("organ", organID))) == 0;
         }
 

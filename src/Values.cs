@@ -6,12 +6,12 @@ namespace HF_Download
     /// <summary>
     /// Turns the values read from data rows and controls into text, numbers and file names.
     /// </summary>
-    static class N
+    static class Values
     {
         /// <summary>
         /// The value's text; "" for null or DBNull.
         /// </summary>
-        public static string Z(object value)
+        public static string ToText(object value)
         {
             return value == null || value == DBNull.Value ? "" : value.ToString();
         }
@@ -19,10 +19,10 @@ namespace HF_Download
         /// <summary>
         /// The value as an int; 0 when it is none.
         /// </summary>
-        public static int I(object value)
+        public static int ToInt(object value)
         {
             int nValue;
-            return int.TryParse(Z(value), out nValue) ? nValue : 0;
+            return int.TryParse(ToText(value), out nValue) ? nValue : 0;
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace HF_Download
         /// </summary>
         public static string DocName(string name)
         {
-            return new string(Z(name).Where(c => "\\/:*?\"<>|".IndexOf(c) < 0).ToArray());
+            return new string(ToText(name).Where(c => "\\/:*?\"<>|".IndexOf(c) < 0).ToArray());
         }
     }
 }
