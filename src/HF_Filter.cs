@@ -159,7 +159,7 @@ namespace HF_Download
                         // is not downloaded. Log files sit in the AppData CALRONOR folder, named
                         // as the ID followed directly by the file name: organisation 42 gives
                         // "42logCert.txt".
-                        if (!HF_Util.logCheck(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt", targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt"))
+                        if (!HF_Util.logCheck(targetFolder + "\\" + nOrganID + "logCert.txt", targetFolder + "\\" + nOrganID + "logCertName.txt", targetFolder + "\\" + nOrganID + "logCertComp.txt", targetFolder + "\\" + nOrganID + "logCertNameComp.txt"))
                         {
 
                             //break if there is error
@@ -179,7 +179,7 @@ namespace HF_Download
                                 //set maximum value of progress bar
                                 pbDownloadProgress.Maximum = nCountOfCertificates;
 
-                                sLocation = Values.ToText(fbd.SelectedPath);
+                                sLocation = fbd.SelectedPath;
                                 sLocation += "\\CALRONOR Download\\";
 
                                 AmazonS3Config client = new AmazonS3Config();
@@ -266,8 +266,8 @@ namespace HF_Download
                                             // been fully written, so an item cut off mid-transfer
                                             // stays out of logCertComp and is fetched again on
                                             // resume.
-                                            HF_Util.WriteLog(Values.ToText(row["certPath"]), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
-                                            HF_Util.WriteLog(Values.ToText(sCertFileName + sCertFileExt), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
+                                            HF_Util.WriteLog(Values.ToText(row["certPath"]), targetFolder + "\\" + nOrganID + "logCertComp.txt");
+                                            HF_Util.WriteLog(sCertFileName + sCertFileExt, targetFolder + "\\" + nOrganID + "logCertNameComp.txt");
                                         }
                                     }
                                     catch
@@ -294,16 +294,16 @@ namespace HF_Download
                                     pbDownloadProgress.Refresh();
 
                                     // For example "3 of 10".
-                                    lblProgressStatus.Text = Values.ToText(nCtr) + " of " + Values.ToText(nCountOfCertificates);
+                                    lblProgressStatus.Text = nCtr + " of " + nCountOfCertificates;
                                     lblProgressStatus.Refresh();
                                 }
                                 // Logs are cleared only after every row has been attempted, so
                                 // until then they describe the unfinished run.
                                 HF_Util.CreateUpdateDownloadLog(nOrganID, nCtr);
-                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt");
-                                HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertNameComp.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCert.txt");
+                                HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertName.txt");
 
                                 lblError.Text = "Download Completed";
                                 lblError.ForeColor = Color.Green;
@@ -369,14 +369,14 @@ namespace HF_Download
             List<string> CertFileNameListNotComp = new List<string>();
 
             // All four logs are read here, and File.ReadAllLines throws if any of them is missing.
-            string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCert.txt");
+            string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCert.txt");
             for (int i = 0; i < logCertFileLines.Length; i++)
             {
                 string objdt = logCertFileLines[i];
                 logCertFileList.Add(objdt);
             }
 
-            string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
+            string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertComp.txt");
             for (int i = 0; i < CertFileLinesComp.Length; i++)
             {
                 string objdt = CertFileLinesComp[i];
@@ -389,14 +389,14 @@ namespace HF_Download
 
 
 
-            string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
+            string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertName.txt");
             for (int i = 0; i < logCertNameFileLines.Length; i++)
             {
                 string objdt = logCertNameFileLines[i];
                 logCertNameFileList.Add(objdt);
             }
 
-            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
+            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertNameComp.txt");
             for (int i = 0; i < CertFileNameLinesComp.Length; i++)
             {
                 string objdt = CertFileNameLinesComp[i];
@@ -462,8 +462,8 @@ namespace HF_Download
 
                         response.WriteResponseStreamToFile(destPath);
 
-                        HF_Util.WriteLog(Values.ToText(sCertPath), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
-                        HF_Util.WriteLog(Values.ToText(sCertFileNameExt), targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
+                        HF_Util.WriteLog(sCertPath, targetFolder + "\\" + nOrganID + "logCertComp.txt");
+                        HF_Util.WriteLog(sCertFileNameExt, targetFolder + "\\" + nOrganID + "logCertNameComp.txt");
 
                     }
                 }
@@ -486,17 +486,17 @@ namespace HF_Download
 
                 pbDownloadProgress.PerformStep();
 
-                lblProgressStatus.Text = Values.ToText(ctr) + " of " + Values.ToText(totalctr);
+                lblProgressStatus.Text = ctr + " of " + totalctr;
                 lblProgressStatus.Refresh();
             }
           
             // The download log gets the full logged count, including items finished before the
             // interruption, not just the ones fetched on this pass.
             HF_Util.CreateUpdateDownloadLog(nOrganID, logCertFileList.Count());
-            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertComp.txt");
-            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertNameComp.txt");
-            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCert.txt");
-            HF_Util.clearLog(targetFolder + "\\" + Values.ToText(nOrganID) + "logCertName.txt");
+            HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertNameComp.txt");
+            HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCert.txt");
+            HF_Util.clearLog(targetFolder + "\\" + nOrganID + "logCertName.txt");
 
             lblError.Text = "Download Completed";
             lblError.ForeColor = Color.Green;
