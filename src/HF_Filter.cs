@@ -33,14 +33,14 @@ namespace HF_Download
             ds = HF_Util.getOrganTraineesAndCourses();
 
             int maxWidth = 0;
-            string objdt = "";
+            string sTitle = "";
 
             for (int i = 0; i < ds.Tables["dtCourseList"].Rows.Count; i++)
             {
-                objdt = Values.ToText(ds.Tables["dtCourseList"].Rows[i]["CBTTitle"]);
-                if (objdt.Length > maxWidth)
+                sTitle = Values.ToText(ds.Tables["dtCourseList"].Rows[i]["CBTTitle"]);
+                if (sTitle.Length > maxWidth)
                 {
-                    maxWidth = objdt.Length;
+                    maxWidth = sTitle.Length;
                 }
             }
 
@@ -352,11 +352,8 @@ namespace HF_Download
             int ctr = 0;
             int totalctr=0;
             string destPath = "";
-            String sLocation = "";
             String sAWSCertLocation = "";
-            String[] sAccountKey = new String[5];
             String sCertPath = "";
-            string sCertFileName = "";
             string sAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string targetFolder = System.IO.Path.Combine(sAppData, "CALRONOR");
 
@@ -372,18 +369,16 @@ namespace HF_Download
             string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCert.txt");
             for (int i = 0; i < logCertFileLines.Length; i++)
             {
-                string objdt = logCertFileLines[i];
-                logCertFileList.Add(objdt);
+                logCertFileList.Add(logCertFileLines[i]);
             }
 
             string[] CertFileLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertComp.txt");
             for (int i = 0; i < CertFileLinesComp.Length; i++)
             {
-                string objdt = CertFileLinesComp[i];
-                CertFileListComp.Add(objdt);
+                CertFileListComp.Add(CertFileLinesComp[i]);
             }
 
-            // Find IDs that are in logCertFileList but not in logCertFileListComp
+            // Find paths that are in logCertFileList but not in CertFileListComp
             CertFileListNotComp = logCertFileList.Except(CertFileListComp).ToList();
 
 
@@ -392,15 +387,13 @@ namespace HF_Download
             string[] logCertNameFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertName.txt");
             for (int i = 0; i < logCertNameFileLines.Length; i++)
             {
-                string objdt = logCertNameFileLines[i];
-                logCertNameFileList.Add(objdt);
+                logCertNameFileList.Add(logCertNameFileLines[i]);
             }
 
             string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertNameComp.txt");
             for (int i = 0; i < CertFileNameLinesComp.Length; i++)
             {
-                string objdt = CertFileNameLinesComp[i];
-                CertFileNameListComp.Add(objdt);
+                CertFileNameListComp.Add(CertFileNameLinesComp[i]);
             }
 
             // Each path left keeps the name logged on its line of logCert
