@@ -182,32 +182,32 @@ namespace HF_Download
                                 sLocation = fbd.SelectedPath;
                                 sLocation += "\\CALRONOR Download\\";
 
-                                AmazonS3Config client = new AmazonS3Config();
+                                AmazonS3Config oS3Config = new AmazonS3Config();
                                 // Only these three names map directly. Any other value is passed
                                 // to GetBySystemName, so it has to be a system name such as
                                 // "eu-central-1".
                                 if (region == "EUWest1")
                                 {
-                                    client.RegionEndpoint = RegionEndpoint.EUWest1;
+                                    oS3Config.RegionEndpoint = RegionEndpoint.EUWest1;
                                 }
                                 else if (region == "EUWest2")
                                 {
-                                    client.RegionEndpoint = RegionEndpoint.EUWest2;
+                                    oS3Config.RegionEndpoint = RegionEndpoint.EUWest2;
                                 }
                                 else if (region == "EUWest3")
                                 {
-                                    client.RegionEndpoint = RegionEndpoint.EUWest3;
+                                    oS3Config.RegionEndpoint = RegionEndpoint.EUWest3;
                                 }
                                 else
                                 {
-                                    client.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
+                                    oS3Config.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
                                 }
 
 
 
 
                                 //Create a client
-                                AmazonS3Client sS3Client = new AmazonS3Client(accessKey, secretKey, client);
+                                AmazonS3Client oS3Client = new AmazonS3Client(accessKey, secretKey, oS3Config);
 
                                 //Create a Request
                                 GetObjectRequest request = new GetObjectRequest();
@@ -259,7 +259,7 @@ namespace HF_Download
                                     // line, but it is still counted and stepped below.
                                     try
                                     {
-                                        using (GetObjectResponse response = sS3Client.GetObject(request))
+                                        using (GetObjectResponse response = oS3Client.GetObject(request))
                                         {
                                             response.WriteResponseStreamToFile(sCertPath);
                                             // Completion lines are written only after the file has
@@ -406,29 +406,29 @@ namespace HF_Download
  
             destPath = sSelectedPath + "\\";
 
-            AmazonS3Config client = new AmazonS3Config();
+            AmazonS3Config oS3Config = new AmazonS3Config();
             if (region == "EUWest1")
             {
-                client.RegionEndpoint = RegionEndpoint.EUWest1;
+                oS3Config.RegionEndpoint = RegionEndpoint.EUWest1;
             }
             else if (region == "EUWest2")
             {
-                client.RegionEndpoint = RegionEndpoint.EUWest2;
+                oS3Config.RegionEndpoint = RegionEndpoint.EUWest2;
             }
             else if (region == "EUWest3")
             {
-                client.RegionEndpoint = RegionEndpoint.EUWest3;
+                oS3Config.RegionEndpoint = RegionEndpoint.EUWest3;
             }
             else
             {
-                client.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
+                oS3Config.RegionEndpoint = RegionEndpoint.GetBySystemName(region);
             }
 
 
 
 
             //Create a client
-            AmazonS3Client sS3Client = new AmazonS3Client(accessKey, secretKey, client);
+            AmazonS3Client oS3Client = new AmazonS3Client(accessKey, secretKey, oS3Config);
 
             //Create a Request
             GetObjectRequest request = new GetObjectRequest();
@@ -450,7 +450,7 @@ namespace HF_Download
 
                 try
                 {
-                    using (GetObjectResponse response = sS3Client.GetObject(request))
+                    using (GetObjectResponse response = oS3Client.GetObject(request))
                     {
 
                         response.WriteResponseStreamToFile(destPath);
