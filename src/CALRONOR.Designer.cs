@@ -233,7 +233,7 @@ namespace HF_Download
             this.Name = "CALRONOR";
             this.Text = "CALRONOR Bulk Download Tool";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HF_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.CALRONOR_Load);
             this.pnlVersion.ResumeLayout(false);
             this.pnlVersion.PerformLayout();
             this.ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace HF_Download
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void CALRONOR_Load(object sender, EventArgs e)
         {
             lblError.Text = "";
 

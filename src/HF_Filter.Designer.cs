@@ -262,7 +262,7 @@ namespace HF_Download
             this.Name = "HF_Filter";
             this.Text = "CALRONOR Bulk Download Tool";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HF_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.HF_Filter_Load);
             this.pnlVersion.ResumeLayout(false);
             this.pnlVersion.PerformLayout();
             this.ResumeLayout(false);

@@ -49,7 +49,7 @@ namespace HF_Download
             cmbCourseList.DropDownWidth = maxWidth * 5; // 5 pixel per character for now
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void HF_Filter_Load(object sender, EventArgs e)
         {
             datePickerStartDate.Value = DateTime.Now.Date;
             datePickerEndDate.Value = DateTime.Now.Date;
