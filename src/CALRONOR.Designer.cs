@@ -34,7 +34,7 @@ namespace HF_Download
             this.btnCancelSchedule = new System.Windows.Forms.Button();
             this.txtPersonIdent = new System.Windows.Forms.TextBox();
             this.lblPerson = new System.Windows.Forms.Label();
-            this.txtOrganName = new System.Windows.Forms.TextBox();
+            this.txtOrganIdent = new System.Windows.Forms.TextBox();
             this.lblPass = new System.Windows.Forms.Label();
             this.lblError = new System.Windows.Forms.Label();
             this.txtPass = new System.Windows.Forms.TextBox();
@@ -98,13 +98,13 @@ namespace HF_Download
             this.lblPerson.TabIndex = 5;
             this.lblPerson.Text = "Person Identifier";
             // 
-            // txtOrganName
+            // txtOrganIdent
             // 
-            this.txtOrganName.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtOrganName.Location = new System.Drawing.Point(240, 121);
-            this.txtOrganName.Name = "txtOrganName";
-            this.txtOrganName.Size = new System.Drawing.Size(210, 20);
-            this.txtOrganName.TabIndex = 1;
+            this.txtOrganIdent.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtOrganIdent.Location = new System.Drawing.Point(240, 121);
+            this.txtOrganIdent.Name = "txtOrganIdent";
+            this.txtOrganIdent.Size = new System.Drawing.Size(210, 20);
+            this.txtOrganIdent.TabIndex = 1;
             // 
             // lblPass
             // 
@@ -216,7 +216,7 @@ namespace HF_Download
             this.Controls.Add(this.lblPassErr);
             this.Controls.Add(this.lblPersonErr);
             this.Controls.Add(this.lblOrganErr);
-            this.Controls.Add(this.txtOrganName);
+            this.Controls.Add(this.txtOrganIdent);
             this.Controls.Add(this.txtPass);
             this.Controls.Add(this.txtPersonIdent);
             this.Controls.Add(this.btnDownload);
@@ -248,7 +248,7 @@ namespace HF_Download
         private System.Windows.Forms.Button btnCancelSchedule;
         private System.Windows.Forms.TextBox txtPersonIdent;
         private System.Windows.Forms.Label lblPerson;
-        private System.Windows.Forms.TextBox txtOrganName;
+        private System.Windows.Forms.TextBox txtOrganIdent;
         private System.Windows.Forms.Label lblPass;
         private System.Windows.Forms.Label lblError;
         private System.Windows.Forms.TextBox txtPass;

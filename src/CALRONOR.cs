@@ -49,14 +49,14 @@ namespace HF_Download
 
                 // Inputs stay disabled while signing in; each failure path below re-enables them,
                 // and the schedule path leaves them off until Cancel.
-                txtOrganName.Enabled = false;
+                txtOrganIdent.Enabled = false;
                 txtPersonIdent.Enabled = false;
                 txtPass.Enabled = false;
                 btnDownload.Enabled = false;
 
                 // Any value of zero or below counts as a failed login. The static ID is reused
                 // later by btnSchedule_Click.
-                nOrganID = HF_Util.verifyLogin(txtOrganName.Text, txtPersonIdent.Text, txtPass.Text);
+                nOrganID = HF_Util.verifyLogin(txtOrganIdent.Text, txtPersonIdent.Text, txtPass.Text);
                 if (nOrganID > 0)
                 {
                     // Indexes 0 to 4 below expect at least five entries: access key, secret key,
@@ -105,7 +105,7 @@ namespace HF_Download
                         lblError.Text = HF_Util.error;
                         lblError.ForeColor = Color.Red;
 
-                        txtOrganName.Enabled = true;
+                        txtOrganIdent.Enabled = true;
                         txtPersonIdent.Enabled = true;
                         txtPass.Enabled = true;
                         btnDownload.Enabled = true;
@@ -118,7 +118,7 @@ namespace HF_Download
                     lblError.Text = "Invalid login - please check your details";
                     lblError.ForeColor = Color.Red;
 
-                    txtOrganName.Enabled = true;
+                    txtOrganIdent.Enabled = true;
                     txtPersonIdent.Enabled = true;
                     txtPass.Enabled = true;
                     btnDownload.Enabled = true;
@@ -141,7 +141,7 @@ namespace HF_Download
             lblPersonErr.Visible = false;
             lblPassErr.Visible = false;
 
-            if (txtOrganName.Text.Trim() == "")
+            if (txtOrganIdent.Text.Trim() == "")
             {
                 blValidate = false;
                 lblOrganErr.Visible = true;
@@ -192,7 +192,7 @@ namespace HF_Download
             lblError.Text = "Schedule download has been canceled.";
             lblError.ForeColor = Color.Red;
 
-            txtOrganName.Enabled = true;
+            txtOrganIdent.Enabled = true;
             txtPersonIdent.Enabled = true;
             txtPass.Enabled = true;
             btnDownload.Enabled = true;

@@ -32,7 +32,7 @@ namespace HF_Download.Tests
         {
             CALRONOR signIn = new CALRONOR();
             signIn.Show();
-            Get<TextBox>(signIn, "txtOrganName").Text = organ;
+            Get<TextBox>(signIn, "txtOrganIdent").Text = organ;
             Get<TextBox>(signIn, "txtPersonIdent").Text = person;
             Get<TextBox>(signIn, "txtPass").Text = pass;
             Click(signIn, "btnDownload_Click");

@@ -30,7 +30,7 @@ namespace HF_Download.Tests
             Assert.True(Get<Label>(signIn, "lblPersonErr").Visible);
             Assert.True(Get<Label>(signIn, "lblPassErr").Visible);
             Assert.Equal("", Get<Label>(signIn, "lblError").Text);
-            Assert.True(Get<TextBox>(signIn, "txtOrganName").Enabled);
+            Assert.True(Get<TextBox>(signIn, "txtOrganIdent").Enabled);
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace HF_Download.Tests
 
                 Assert.Contains("download keys are missing", Get<Label>(signIn, "lblError").Text);
                 Assert.True(signIn.Visible);
-                Assert.True(Get<TextBox>(signIn, "txtOrganName").Enabled);
+                Assert.True(Get<TextBox>(signIn, "txtOrganIdent").Enabled);
             }
             finally
             {
@@ -95,7 +95,7 @@ namespace HF_Download.Tests
 
             Assert.StartsWith("Training certificates are not ready for download", error.Text);
             Assert.True(Get<Button>(signIn, "btnSchedule").Visible);
-            Assert.False(Get<TextBox>(signIn, "txtOrganName").Enabled);
+            Assert.False(Get<TextBox>(signIn, "txtOrganIdent").Enabled);
 
             Click(signIn, "btnSchedule_Click");
             Assert.Equal("Your download is scheduled. Please check after 24 hours.", error.Text);
@@ -104,7 +104,7 @@ namespace HF_Download.Tests
 
             Click(signIn, "btnCancelSchedule_Click");
             Assert.Equal("Schedule download has been canceled.", error.Text);
-            Assert.True(Get<TextBox>(signIn, "txtOrganName").Enabled);
+            Assert.True(Get<TextBox>(signIn, "txtOrganIdent").Enabled);
             Assert.True(Get<Button>(signIn, "btnDownload").Enabled);
 
             // A request that the database refuses: no such organisation.
