@@ -362,10 +362,9 @@ namespace HF_Download
             List<string> CertFileListNotComp = new List<string>();
 
             List<string> logCertNameFileList = new List<string>();
-            List<string> CertFileNameListComp = new List<string>();
             List<string> CertFileNameListNotComp = new List<string>();
 
-            // All four logs are read here, and File.ReadAllLines throws if any of them is missing.
+            // Three logs are read here, and File.ReadAllLines throws if any of them is missing.
             string[] logCertFileLines = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCert.txt");
             for (int i = 0; i < logCertFileLines.Length; i++)
             {
@@ -388,12 +387,6 @@ namespace HF_Download
             for (int i = 0; i < logCertNameFileLines.Length; i++)
             {
                 logCertNameFileList.Add(logCertNameFileLines[i]);
-            }
-
-            string[] CertFileNameLinesComp = System.IO.File.ReadAllLines(sRoot + "\\" + nOrganID + "logCertNameComp.txt");
-            for (int i = 0; i < CertFileNameLinesComp.Length; i++)
-            {
-                CertFileNameListComp.Add(CertFileNameLinesComp[i]);
             }
 
             // Each path left keeps the name logged on its line of logCert
